@@ -77,11 +77,14 @@ public class Detector : MonoBehaviour
 	}
 	void OnTriggerEnter(Collider other)
 	{
+		if(aktif == false)
+		{
+			return;
+		}
 		if(other.gameObject.tag=="Finish")
 		{
 			ReklamScript.InsterstitialGoster();
-			// Writes this level plus one even when a higher level is already stored.
-			PlayerPrefs.SetInt("LevelAcildi", levelKac+1);
+			PlayerPrefs.SetInt("LevelAcildi", System.Math.Max(levelKac+1, PlayerPrefs.GetInt("LevelAcildi")));
 			yes.SetActive(true);
 			no.SetActive(false);
 			final.SetActive(true);

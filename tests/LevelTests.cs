@@ -29,14 +29,14 @@ public class LevelTests
 		Time.Step(0.75f);
 		detector.gameObject.SendMessage("Update");
 		Assert.Equal("0", detector.zamantext.text);
-		Assert.Contains("Grass: final bike1 yes next zamantext=1 ", Run("1", "0", "Finish", "Grass"));
 	}
 
 	[Fact]
 	public void FinishLine()
 	{
 		PlayerPrefs.SetInt("GameScore", 50);
-		Assert.Contains("Finish: final bike1 yes next zamantext=1 finalzaman=1 level=3 para=300 GameScore=350 LevelAcildi=4", Run("3", "0", "Finish"));
+		Assert.Contains("Rock: final bike1 yes next zamantext=1 finalzaman=1 level=3 para=300 GameScore=350 LevelAcildi=4", Run("3", "0", "Finish", "Finish", "Rock"));
+		Assert.Contains("LevelAcildi=4", Run("1", "0", "Finish"));
 	}
 
 	[Fact]
